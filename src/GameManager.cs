@@ -173,6 +173,11 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private void Start()
     {
+        if (!isAdsBannerSet)
+        {
+            RequestBanner();
+        }
+
         // The clip assigned here replaces whatever the AudioSource held in the Inspector.
         m_BGM.clip = m_BGM1;
         m_BGM.Play();
@@ -192,6 +197,7 @@ public class GameManager : MonoBehaviour
         EnemyList.Clear();
         ObstacleList.Clear();
 
+        SetCameraTargets();
         m_CameraControl.SetStartPositionAndSize();
         EnableTankControl();
 
@@ -1884,6 +1890,7 @@ public class GameManager : MonoBehaviour
         // Instantiate with a parent makes the new tank a child of pos and places it relative to
         // it. playerTank now points at the new tank, so enemy and obstacle placement follow it.
         playerTank = Instantiate(m_TankPrefab, pos);
+        SetCameraTargets();
         m_CameraControl.SetStartPositionAndSize();
         EnableTankControl();
 
@@ -1907,6 +1914,7 @@ public class GameManager : MonoBehaviour
     {
         for (int i = 0; i < m_Tanks.Length; i++)
         {
+            m_Tanks[i].EnableControl();
         }
     }
 
