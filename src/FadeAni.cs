@@ -14,6 +14,9 @@ public class FadeAni : MonoBehaviour {
     IEnumerator FadeOut()
     {
         float alpha = 1;
+        // Each enable starts from full alpha, even when the last fade was cut off by a disable.
+        image = GetComponent<Image>();
+        image.color = new Color(image.color.r, image.color.g, image.color.b, alpha);
         while (true)
         {
             // Each pass lowers alpha by 0.04 per frame for 20 frames, 0.8 in all, e.g. 1 to 0.2,

@@ -44,6 +44,11 @@ public class TextTests
         Assert.Equal(1f, image.color.a, 4);
         Frames(20);
         Assert.Equal(0.2f, image.color.a, 4);
+
+        // Switched off mid-fade, it starts again from full alpha.
+        image.gameObject.SetActive(false);
+        image.gameObject.SetActive(true);
+        Assert.Equal(0.96f, image.color.a, 4);
     }
 
     [Fact]
