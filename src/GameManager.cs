@@ -1439,10 +1439,10 @@ public class GameManager : MonoBehaviour
                     }
                 }
             }
-            else
+            else if (!this.isPaused)
             {
-                // This branch handles every case the branches above do not take, including
-                // enemySet 6 and higher, which PrintScore reaches at 96 kills.
+                // This branch handles enemySet 6 and higher, which PrintScore reaches at 96 kills.
+                // Like sets 1 to 5, it spawns nothing while paused.
                 for (int i = 0; i < numEnemyTanks; i++)
                 {
                     if (i <= numEnemyTanks)

@@ -93,6 +93,9 @@ public class GameManagerTests
         game.isPaused = true;
         PlayerLoop.Run(19f);
         Assert.Equal(4, game.EnemyList.Count);
+        game.enemySet = 3;
+        PlayerLoop.Run(19f);
+        Assert.Equal(4, game.EnemyList.Count);
     }
 
     [Fact]
