@@ -1894,6 +1894,8 @@ public class GameManager : MonoBehaviour
         m_CameraControl.SetStartPositionAndSize();
         EnableTankControl();
 
+        // The loops from Start or an earlier Revive stop first, so only one set runs.
+        StopAllCoroutines();
         StartCoroutine(SpawnNewObstacle());
         StartCoroutine(SpawnNewEnemyTank());
         StartCoroutine(StartTimer());

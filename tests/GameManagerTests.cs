@@ -230,5 +230,11 @@ public class GameManagerTests
         {
             AssertOffset(obstacle.transform.position - game.playerTank.transform.position, -800f, 800f);
         }
+
+        // The loops restart rather than run twice: one tick a second, one wave each 19 seconds.
+        int time = game.m_Time;
+        PlayerLoop.Run(19f);
+        Assert.Equal(time + 19, game.m_Time);
+        Assert.Equal(6, game.EnemyList.Count);
     }
 }

@@ -187,6 +187,11 @@ namespace UnityEngine
             return PlayerLoop.StartCoroutine(this, routine);
         }
 
+        public void StopAllCoroutines()
+        {
+            PlayerLoop.StopCoroutines(this);
+        }
+
         // Awake once, then OnEnable each time the script becomes active and enabled.
         internal void Wake()
         {

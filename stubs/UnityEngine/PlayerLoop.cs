@@ -67,6 +67,14 @@ namespace UnityEngine
             }
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner)
+        {
+            foreach (Coroutine routine in s_Routines.Where(r => r.owner == owner))
+            {
+                routine.done = true;
+            }
+        }
+
         // Ends every object of the current scene: they are switched off without messages and their
         // coroutines stop.
         internal static void EndScene()
