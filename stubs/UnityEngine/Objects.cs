@@ -76,7 +76,7 @@ namespace UnityEngine
             {
                 foreach (GameObject o in tree.Where(o => o.activeInHierarchy).ToList())
                 {
-                    PlayerLoop.StopCoroutines(o);
+                    PlayerLoop.StopCoroutines(s => s.gameObject == o);
                 }
             }
             activeSelf = value;
@@ -189,7 +189,7 @@ namespace UnityEngine
 
         public void StopAllCoroutines()
         {
-            PlayerLoop.StopCoroutines(this);
+            PlayerLoop.StopCoroutines(s => s == this);
         }
 
         // Awake once, then OnEnable each time the script becomes active and enabled.

@@ -59,17 +59,10 @@ namespace UnityEngine
             return coroutine;
         }
 
-        internal static void StopCoroutines(GameObject owner)
+        // Stops the routines of every script that owners accepts.
+        internal static void StopCoroutines(Func<MonoBehaviour, bool> owners)
         {
-            foreach (Coroutine routine in s_Routines.Where(r => r.owner.gameObject == owner))
-            {
-                routine.done = true;
-            }
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (Coroutine routine in s_Routines.Where(r => r.owner == owner))
+            foreach (Coroutine routine in s_Routines.Where(r => owners(r.owner)))
             {
                 routine.done = true;
             }
